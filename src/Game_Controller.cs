@@ -44,7 +44,7 @@ public class Game_Controller : MonoBehaviour {
 		{
 
 			// Contact with the player starts the end fade.
-			ScreenFade_New.New_endStarting = true;
+			SceneFadeInOut.endStarting = true;
 		}
 	}
 
