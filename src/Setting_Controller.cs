@@ -95,6 +95,10 @@ public class Setting_Controller : MonoBehaviour {
 			settingLevel = true;
 			StartCoroutine(waitforMenu());
 		}
+		if(GUI.Button(new Rect(originalWidth - 230,originalHeight - 70,225,59),string.Empty,startStyle))
+		{
+			StartCoroutine(waitforStart());
+		}
 		
 		GUI.matrix = svMat; // restore matrix
 	}
