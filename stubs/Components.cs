@@ -130,14 +130,16 @@ namespace UnityEngine
 	public static class Physics
 	{
 		/// <summary>The nearest enabled collider of an active object along the ray, within maxDistance.
-		/// A collider that holds the ray's origin is not hit.</summary>
+		/// A collider that holds the ray's origin is not hit, nor is a trigger (the project setting
+		/// that lets queries hit triggers is off, so the loader triggers across the run don't stop a
+		/// shot).</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = default;
 			Vector3 d = direction / direction.magnitude;
 			float best = maxDistance;
 			bool found = false;
-			foreach (Collider c in Engine.Live.SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToList())
+			foreach (Collider c in Engine.Live.SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled && !c.isTrigger).ToList())
 			{
 				var (min, max) = c.Bounds();
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
