@@ -17,6 +17,7 @@ static class Play
 		Shop_Controller.shopLevel = GUI_Controller.gameplayLevel = Setting_Controller.settingLevel = false;
 		Engine.quit = false;
 		Engine.builder = Scenes.Build;
+		Engine.printed.Clear();
 		Engine.Load(scene);
 	}
 
