@@ -134,8 +134,11 @@ public class RunTests
 		Engine.Load("GamePlay");
 		Play.Wait(1.5f);
 		Play.Tap(500, 300);
-		Ahead("Tree", 4);
-		Play.Wait(1);
+		Ahead("Tree", 2);
+		Play.Wait(0.25f);
+		Assert.True(camAnimation.collisionanimation);
+		Play.Wait(0.5f);
+		Assert.False(camAnimation.collisionanimation);
 		Assert.Equal("", PlayerPrefs.GetString("access_"));
 		Assert.Equal(0, GUI_Controller.safeCollision);
 		Assert.True(Play.Printed("sound: runningSound"));
@@ -146,18 +149,5 @@ public class RunTests
 		Assert.True(GUI_Controller.treeCollision);
 		Play.Wait(3);
 		Assert.True(Play.Drawn("You ran into a tree."));
-	}
-
-	[Fact]
-	public void TreeHitShakesTheCamera()
-	{
-		Play.Run();
-		GUI_Controller.safeCollision = 1;
-		PlayerPrefs.SetString("access_", "1");
-		Ahead("Tree", 2);
-		Play.Wait(0.2f);
-		Assert.True(camAnimation.collisionanimation);
-		Play.Wait(0.3f);
-		Assert.False(camAnimation.collisionanimation);
 	}
 }
