@@ -7,5 +7,5 @@ public class Analytics
 	public static readonly Analytics gua = new Analytics();
 
 	public void sendEventHit(string eventCategory, string eventAction, string eventLabel, int eventValue) =>
-		Engine.Print($"analytics: {eventCategory} /{eventAction} / {eventLabel} / {eventValue}");
+		Engine.Print($"analytics: {eventCategory} |{eventAction} | {eventLabel} | {eventValue}");
 }
