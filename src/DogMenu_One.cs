@@ -16,8 +16,8 @@ public float moveSpeed = 3;
     public Transform target4;
     float distance;
     /// <summary>
-    /// Phase value, 0 until the first wait ends. Only whole values are ever assigned, so the ==
-    /// comparisons are exact.
+    /// Phase value, 0 until the first wait ends and while each wait runs, so one wait starts per
+    /// stop. Only whole values are ever assigned, so the == comparisons are exact.
     /// </summary>
     float number;
     bool starttar=true;
@@ -65,8 +65,8 @@ void  Update ()
 
          
             } 
-            // Runs every frame while in range, so a new wait starts each frame until number
-            // changes.
+            // Clearing starttar lets only one wait start; the phases below clear number the same
+            // way.
             if(distance < 3f)
             {
                 GetComponent<Animation>().Play("idle_03");
@@ -93,6 +93,7 @@ void  Update ()
             {
                
                 GetComponent<Animation>().Play("idle_02");
+               number = 0;
                StartCoroutine(Waittwo(1.8f));
             }
         }
@@ -119,6 +120,7 @@ void  Update ()
             {
 
                 GetComponent<Animation>().Play("idle_03");
+              number = 0;
               StartCoroutine(Waitthree(9f));
             }
         }
@@ -146,6 +148,7 @@ void  Update ()
             {
                 
                 GetComponent<Animation>().Play("idle_01");
+                number = 0;
                 StartCoroutine(Waitfour(1f));
             }
         }
@@ -173,6 +176,7 @@ void  Update ()
                 GetComponent<Animation>().Play("idle_01");
 
 
+               number = 0;
                StartCoroutine(Waitone(2f));
             }
 

@@ -16,8 +16,8 @@ public float moveSpeed = 3;
     public Transform target4;
     float distance;
     /// <summary>
-    /// Phase value, 0 until the first wait ends. Only whole values are ever assigned, so the ==
-    /// comparisons are exact.
+    /// Phase value, 0 until the first wait ends and while each wait runs, so one wait starts per
+    /// stop. Only whole values are ever assigned, so the == comparisons are exact.
     /// </summary>
     float number;
     bool starttar=true;
@@ -64,8 +64,8 @@ void  Update ()
 
          
             } 
-            // Runs every frame while in range, so a new wait starts each frame until number
-            // changes.
+            // Clearing starttar lets only one wait start; the phases below clear number the same
+            // way.
             if(distance < 3f)
             {
                 GetComponent<Animation>().Play("idle_03");
@@ -92,6 +92,7 @@ void  Update ()
             {
                
                 GetComponent<Animation>().Play("idle_02");
+               number = 0;
                StartCoroutine(Waittwo(1f));
             }
         }
@@ -119,6 +120,7 @@ void  Update ()
             {
 
                 GetComponent<Animation>().Play("idle_02");
+              number = 0;
               StartCoroutine(Waitthree(5f));
             }
         }
@@ -147,6 +149,7 @@ void  Update ()
             {
                 
                 GetComponent<Animation>().Play("idle_01");
+                number = 0;
                 StartCoroutine(Waitfour(1f));
             }
         }
@@ -174,6 +177,7 @@ void  Update ()
                 GetComponent<Animation>().Play("idle_01");
 
 
+               number = 0;
                StartCoroutine(Waitone(2f));
             }
 

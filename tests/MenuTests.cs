@@ -89,15 +89,18 @@ public class MenuTests
 	public void MenuDogsWalkTheirWaypointLoops()
 	{
 		Play.Launch("Menu");
-		var near = new bool[2, 4];
+		// The targets each dog comes near, in order: a wait left over from one stop must not send
+		// it back to a target it has left.
+		var visits = new[] { "", "" };
 		for (int f = 0; f < 30 * 60; f++)
 		{
 			Engine.Step(1 / 30f);
 			foreach (var (i, dog) in new[] { (0, "dogOne"), (1, "dogRunAttack") })
-				for (int t = 0; t < 4; t++)
-					near[i, t] |= Vector3.Distance(Play.Find(dog).transform.position, Play.Find($"{dog} target{t + 1}").transform.position) < 3;
+				for (int t = 1; t <= 4; t++)
+					if (Vector3.Distance(Play.Find(dog).transform.position, Play.Find($"{dog} target{t}").transform.position) < 3 && !visits[i].EndsWith(t.ToString()))
+						visits[i] += t;
 		}
-		Assert.All(near.Cast<bool>(), Assert.True);
+		Assert.All(visits, v => Assert.StartsWith("1234123412", v));
 	}
 
 	[Fact]
