@@ -27,14 +27,12 @@ public class SceneFadeInOut : MonoBehaviour
 
 	void Update()
 	{
-		// While fading in, a normal start clears endStarting, so a death flagged during the
-		// fade-in is dropped.
+		// A death flagged during the fade-in is kept: the block below then fades to black.
 		if(sceneStarting)
 		{
 			if (savemeCalled) {
 				SaveMeStartScene ();
 			} else {
-				endStarting = false;
 				StartScene ();
 			}
 		}

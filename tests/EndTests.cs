@@ -55,18 +55,14 @@ public class EndTests
 	}
 
 	[Fact]
-	public void EdgeOfTheRunEndsItButNotDuringTheFadeIn()
+	public void EdgeOfTheRunEndsItEvenDuringTheFadeIn()
 	{
 		Play.Launch("Menu");
 		PlayerPrefs.SetInt("Movement", 1);
 		Engine.Load("GamePlay");
 		Play.Wait(0.1f);
-		Player.transform.position = new Vector3(39.6f, 1, 40);
-		Play.Wait(4);
-		Assert.False(GUI_Controller.missionfailed);
 		Play.Tap(500, 300);
-		Player.transform.position = new Vector3(0, 1, 40);
-		Play.Wait(0.1f);
+		Assert.True(SceneFadeInOut.sceneStarting);
 		Player.transform.position = new Vector3(39.6f, 1, 40);
 		Play.Wait(4);
 		Assert.True(Play.Drawn("Mission Failed"));
