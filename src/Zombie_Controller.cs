@@ -189,7 +189,9 @@ public class Zombie_Controller : MonoBehaviour
 		if (bloodload)
 		{
 			yield return new  WaitForSeconds(0.3f);
-            Instantiate(blood, hit.point, transform.rotation);
+			// Waits started on later frames of the same bite also passed the check above.
+			if (bloodload)
+				Instantiate(blood, hit.point, transform.rotation);
 			bloodload =false;
 
 		}

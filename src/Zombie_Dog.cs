@@ -184,7 +184,9 @@ public class Zombie_Dog : MonoBehaviour
 		if (bloodload)
 		{
 			yield return new WaitForSeconds(0.1f);
-			Instantiate(blood, hit.point, this.transform.rotation);
+			// Waits started on later frames of the same bite also passed the check above.
+			if (bloodload)
+				Instantiate(blood, hit.point, this.transform.rotation);
 			bloodload = false;
 		}
 		PlayerDeath.deadplayer = true;

@@ -90,7 +90,7 @@ public class RunTests
 		Assert.True(enemy.transform.position.z < start);
 		Assert.Null(Player);
 		Assert.True(Play.Printed("sound: dogsound"));
-		Assert.Contains(Engine.Live, o => o.name == "blood(Clone)");
+		Assert.Single(Engine.Live, o => o.name == "blood(Clone)");
 		Play.Wait(3);
 		Assert.True(Play.Drawn("Mission Failed"));
 		Assert.True(Play.Drawn("The dogs and zombies got you."));
