@@ -110,29 +110,29 @@ public class Zombie_Dog : MonoBehaviour
 						transform.position += transform.forward * runSpeed * Time.deltaTime;
 						// The ray origin is 1.8 up and 2 back along world z, not along the dog's
 						// facing.
-						Vector3 forward = new Vector3(transform.position.x, transform.position.y + 1.8f, transform.position.z - 2);
+						Vector3 rayOrigin = new Vector3(transform.position.x, transform.position.y + 1.8f, transform.position.z - 2);
 						if (!GUI_Controller.savePlayerDeath)
 						{
 							// Three 1-unit rays, ahead and 30 degrees to either side.
-							if (Physics.Raycast(forward, transform.forward, out hit, 1f))
+							if (Physics.Raycast(rayOrigin, transform.forward, out hit, 1f))
 							{
-								Debug.DrawRay(forward, transform.forward, Color.red);
+								Debug.DrawRay(rayOrigin, transform.forward, Color.red);
 								if (hit.transform.gameObject.tag == "Player")
 								{
 									attackmode = true;
 								}
 							}
-							if (Physics.Raycast(forward, newDirR, out hit, 1f))
+							if (Physics.Raycast(rayOrigin, newDirR, out hit, 1f))
 							{
-								Debug.DrawRay(forward, newDirR, Color.red);
+								Debug.DrawRay(rayOrigin, newDirR, Color.red);
 								if (hit.transform.tag == "Player")
 								{
 									attackmode = true;
 								}
 							}
-							if (Physics.Raycast(forward, newDirL, out hit, 1f))
+							if (Physics.Raycast(rayOrigin, newDirL, out hit, 1f))
 							{
-								Debug.DrawRay(forward, newDirL, Color.red);
+								Debug.DrawRay(rayOrigin, newDirL, Color.red);
 								if (hit.transform.tag == "Player")
 								{
 									attackmode = true;
@@ -144,28 +144,28 @@ public class Zombie_Dog : MonoBehaviour
 					{
 						transform.GetComponent<Animation>().Play("run");
 						transform.position += transform.forward * 4f * Time.deltaTime;
-						Vector3 forward = new Vector3(transform.position.x, transform.position.y + 1.8f, transform.position.z - 2);
+						Vector3 rayOrigin = new Vector3(transform.position.x, transform.position.y + 1.8f, transform.position.z - 2);
 						if (!GUI_Controller.savePlayerDeath)
 						{
-							if (Physics.Raycast(forward, transform.forward, out hit, 1f))
+							if (Physics.Raycast(rayOrigin, transform.forward, out hit, 1f))
 							{
-								Debug.DrawRay(forward, transform.forward, Color.red);
+								Debug.DrawRay(rayOrigin, transform.forward, Color.red);
 								if (hit.transform.gameObject.tag == "Player")
 								{
 									attackmode = true;
 								}
 							}
-							if (Physics.Raycast(forward, newDirR, out hit, 1f))
+							if (Physics.Raycast(rayOrigin, newDirR, out hit, 1f))
 							{
-								Debug.DrawRay(forward, newDirR, Color.red);
+								Debug.DrawRay(rayOrigin, newDirR, Color.red);
 								if (hit.transform.tag == "Player")
 								{
 									attackmode = true;
 								}
 							}
-							if (Physics.Raycast(forward, newDirL, out hit, 1f))
+							if (Physics.Raycast(rayOrigin, newDirL, out hit, 1f))
 							{
-								Debug.DrawRay(forward, newDirL, Color.red);
+								Debug.DrawRay(rayOrigin, newDirL, Color.red);
 								if (hit.transform.tag == "Player")
 								{
 									attackmode = true;
