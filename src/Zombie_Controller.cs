@@ -9,7 +9,7 @@ public class Zombie_Controller : MonoBehaviour
 	public AudioClip dogsound;
 
 	bool startrun;
-	string dogname = "";
+	string zombiename = "";
 
 
 	public GameObject blood;
@@ -63,7 +63,7 @@ public class Zombie_Controller : MonoBehaviour
 		deathanimno =Random.Range(1,3);
 		attackmode=false;
 		soundmode = true;
-		dogname = transform.name;
+		zombiename = transform.name;
 		startrun = false;
 		dead = false;
 		deadanimation = true;
@@ -90,7 +90,7 @@ public class Zombie_Controller : MonoBehaviour
 	{
 		bloodload = true;
 		attackmode = false;
-		dogname = transform.name;
+		zombiename = transform.name;
 		startrun = false;
 		dead = false;
 		deadanimation = true;
